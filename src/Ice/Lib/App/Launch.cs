@@ -1,15 +1,11 @@
 namespace Ice.Lib.App
 {
    using Ice.Core;
-   using Ice.Assemblies;
-   using Ice.Lib.DataBinding;
    using Ice.Lib.Framework;
-   using Ice.Lib.Customization;
    using Ice.Lib.ExtendedProps;
 
    using System.Windows.Forms;
    using System.Xml.Schema;
-   using Ice.Lib.FileTransfer;
    using Ice.Contracts;
    
    /// <summary>

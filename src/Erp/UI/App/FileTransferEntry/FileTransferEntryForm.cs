@@ -1,17 +1,13 @@
 namespace Erp.UI.App.FileTransferEntry
 {
    using Ice.Core;
-   using Ice.Assemblies;
-   using Ice.Lib.DataBinding;
    using Ice.Lib.Framework;
-   using Ice.Lib.Customization;
    using Ice.Lib.ExtendedProps;
 
    using System;
    using System.Drawing;
    using System.Windows.Forms;
    using System.Xml.Schema;
-   using Ice.Lib.FileTransfer;
    using Ice.Contracts;
 
 
