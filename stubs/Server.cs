@@ -82,7 +82,7 @@ namespace Ice.Proxy.Lib
 namespace Ice.Lib.ServerDialogs
 {
     /// <summary>Lists the files and sub-folders of a folder on the server; a double click goes
-    /// into a sub-folder, or back up on "..".</summary>
+    /// into a sub-folder, or back up on "..". OK needs a selected file.</summary>
     public class OpenFileDialog : Form
     {
         readonly ListBox list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
@@ -93,11 +93,12 @@ namespace Ice.Lib.ServerDialogs
         {
             root = Path.GetFullPath(session.FolderPath(specialFolder)).TrimEnd(Path.DirectorySeparatorChar);
             Text = specialFolder.ToString();
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom, Enabled = false };
             var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
             Controls.AddRange(new Control[] { list, ok, cancel });
             AcceptButton = ok;
             CancelButton = cancel;
+            list.SelectedIndexChanged += (sender, e) => ok.Enabled = FileNames.Length > 0;
             list.DoubleClick += (sender, e) => { if (list.SelectedItem != null) Open(Path.Combine(folder, (string)list.SelectedItem)); };
             Open(Path.Combine(root, subPath));
         }
