@@ -129,6 +129,9 @@ public class ScreenTests : IDisposable
             var combo = (EpiCombo)layout.Controls.Find("cmbDirectoryType", true).Single();
             Assert.Equal(3, combo.Items.Count);
             Assert.Single(layout.Controls.OfType<FileDownloadPanel>());
+            layout.Show();
+            layout.Close();
+            Assert.True(layout.IsDisposed);
         }
     }
 
@@ -251,6 +254,22 @@ public class ScreenTests : IDisposable
         Get<EpiButton>("btnOk").PerformClick();
         Assert.True(answered);
         Assert.False(Directory.Exists(Path.Combine(local, "missing")));
+        Assert.Equal("a.txt", Get<EpiTextBox>("txtSourceFiles").Text);
+    }
+
+    [Fact]
+    public void Download_of_a_file_gone_from_the_server_says_so_and_unlocks_the_form()
+    {
+        Open();
+        SelectFiles(null, "a.txt");
+        Get<EpiTextBox>("txtClientPath").Text = local;
+        File.Delete(Path.Combine(server, "User", "a.txt"));
+        bool answered = false;
+        Answer(dialog => { answered = true; Click(dialog, "OK"); });
+        Get<EpiButton>("btnOk").PerformClick();
+        PumpUntil(() => answered && !form.IsEpiReadOnly);
+        Assert.False(File.Exists(Path.Combine(local, "a.txt")));
+        Assert.Equal("Ready", StatusPanel.Text);
         Assert.Equal("a.txt", Get<EpiTextBox>("txtSourceFiles").Text);
     }
 }

@@ -287,12 +287,12 @@ namespace Erp.UI.App.FileTransferEntry
       }
 
        /// <summary>
-       /// Marks the transaction event as Deleted before base closing logic runs; trans must be
-       /// non-null here.
+       /// Marks the transaction event as Deleted before base closing logic runs; trans is null
+       /// when the form was built through the Win2WebArgs constructor.
        /// </summary>
        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
        {
-	        this.trans.SetCurrentEvent(Ice.Lib.Framework.TransactionEvent.Deleted);
+	        this.trans?.SetCurrentEvent(Ice.Lib.Framework.TransactionEvent.Deleted);
 	        base.OnClosing(e);
 	    }
    }

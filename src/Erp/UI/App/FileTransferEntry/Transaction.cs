@@ -23,6 +23,7 @@ namespace Erp.UI.App.FileTransferEntry
       SpecialFolder specialFolder = SpecialFolder.User;
 
       private string selectedSubPath = string.Empty;
+      private string[] selectedFiles = new string[0];
 
         public Transaction( object Sender) : base( Sender) 
         {
@@ -172,7 +173,7 @@ namespace Erp.UI.App.FileTransferEntry
             // root\a\b\f.txt gives the relative folder a\b\, which is later combined with each
             // file name for the download.
             var subPath = path.Replace(fullPath + "\\", "");
-            subPath = subPath.Replace(Path.GetFileName(path), "");
+            subPath = subPath.Substring(0, subPath.Length - Path.GetFileName(path).Length);
 
             return subPath;
         }
@@ -188,17 +189,31 @@ namespace Erp.UI.App.FileTransferEntry
                 Thread thread = new Thread(() => {
                 // Runs on a worker thread so the form stays responsive while files are copied one
                 // after another in selection order.
-                foreach (string file in ServerFile.Split(','))
+                Exception error = null;
+                try
                 {
-                    fileTransferLib.DownloadFile(this.specialFolder, Path.Combine(this.selectedSubPath, file.Trim()), Path.Combine(ClientPath, file.Trim()));
+                    foreach (string file in this.selectedFiles)
+                    {
+                        fileTransferLib.DownloadFile(this.specialFolder, Path.Combine(this.selectedSubPath, Path.GetFileName(file)), Path.Combine(ClientPath, Path.GetFileName(file)));
+                    }
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
                 }
                 
                 // Status, message box and field updates must run on the UI thread, so they are
-                // marshalled back through Invoke once every file is copied.
+                // marshalled back through Invoke once every file is copied or one has failed.
                 this.EpiBaseForm.Invoke(new MethodInvoker(() => 
                     {
                         this.EpiBaseForm.IsEpiReadOnly = false;
                         this.PopStatus();
+                        if (error != null)
+                        {
+                            // The selection stays so the download can be tried again.
+                            EpiMessageBox.Show(this.EpiBaseForm, error.Message, EpiString.GetString("DownloadStatus"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
                         EpiMessageBox.Show(this.EpiBaseForm, EpiString.GetString("DownloadComplete"), EpiString.GetString("DownloadStatus"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         // Clearing the selection also disables OK again through the row rule, so
                         // the same batch cannot be started twice by accident.
@@ -250,11 +265,12 @@ namespace Erp.UI.App.FileTransferEntry
                     string sourceFiles = string.Empty;
                     foreach(var sFile in serverDialog.FileNames)
                     {
-                        // Names are joined with ", ", which downloadFile undoes by splitting on
-                        // ',' and trimming each part.
+                        // Names are joined with ", " for the box alone; downloadFile copies
+                        // selectedFiles, so commas and spaces in a name do no harm.
                         sourceFiles += string.IsNullOrEmpty(sourceFiles) ? Path.GetFileName(sFile) : ", " + Path.GetFileName(sFile);
                     }
                     ServerFile = sourceFiles;
+                    selectedFiles = serverDialog.FileNames;
 
                     serverDialog.Close();
                     serverDialog.Dispose();
