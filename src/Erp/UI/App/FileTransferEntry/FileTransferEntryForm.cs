@@ -39,7 +39,7 @@ namespace Erp.UI.App.FileTransferEntry
       /// InvalidCastException on the cast below.
       /// </summary>
       public FileTransferEntryForm(Ice.Lib.Framework.EpiTransaction iTrans)
-          : base ((Ice.Lib.Framework.IEpiTransaction) iTrans)
+          : base (iTrans)
       {
           InitializeComponent();
           this.trans = (Transaction)iTrans;
@@ -107,7 +107,7 @@ namespace Erp.UI.App.FileTransferEntry
       #region Windows Form Designer generated code
       private void InitializeComponent()
       {
-          this.components = (System.ComponentModel.IContainer)new System.ComponentModel.Container();
+          this.components = new System.ComponentModel.Container();
           Ice.Lib.Framework.EpiStyleSettings epiStyleSettings1 = new Ice.Lib.Framework.EpiStyleSettings();
           Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel23 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
           System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FileTransferEntryForm));
