@@ -287,14 +287,14 @@ private void initTable()
    fileTransferDT.Columns.Add("ClientPath", typeof(string));
    fileTransferDT.Columns.Add("DirectoryType", typeof(string));
    fileTransferDT.Columns.Add("SysRowID", typeof(Guid));
-   DataRow whseRow = fileTransferDT.NewRow();
-   whseRow["ServerFile"] = "";
-   whseRow["ClientPath"] = "";
+   DataRow fileTransferRow = fileTransferDT.NewRow();
+   fileTransferRow["ServerFile"] = "";
+   fileTransferRow["ClientPath"] = "";
    // Starts on "User" to match the initial specialFolder value, so the combo and the folder used
    // for transfers agree from the first load.
-   whseRow["DirectoryType"] = "User";
-   whseRow["SysRowID"] = Guid.NewGuid();
-   fileTransferDT.Rows.Add(whseRow);
+   fileTransferRow["DirectoryType"] = "User";
+   fileTransferRow["SysRowID"] = Guid.NewGuid();
+   fileTransferDT.Rows.Add(fileTransferRow);
 }
 #endregion
 
