@@ -44,8 +44,8 @@ namespace Erp.UI.App.FileTransferEntry
             
             setupRowRules();
 
-            fileTransferDT.ColumnChanged += new DataColumnChangeEventHandler(detailFrom_ColumnChanged);
-            fileTransferDT.ColumnChanging += new DataColumnChangeEventHandler(detailFrom_ColumnChanging);
+            fileTransferDT.ColumnChanged += new DataColumnChangeEventHandler(fileTransferDT_ColumnChanged);
+            fileTransferDT.ColumnChanging += new DataColumnChangeEventHandler(fileTransferDT_ColumnChanging);
 
             // ServerFile is filled only by the server file dialog, never typed by hand.
             ExtendedProperties.SetProperty(fileTransferDT.Columns["ServerFile"], "ReadOnly", true);
@@ -119,8 +119,8 @@ namespace Erp.UI.App.FileTransferEntry
                 {
                     // Removal with a new delegate works because delegates to the same method on
                     // the same instance compare equal.
-                    fileTransferDT.ColumnChanging -= new DataColumnChangeEventHandler(detailFrom_ColumnChanging);
-                    fileTransferDT.ColumnChanged -= new DataColumnChangeEventHandler(detailFrom_ColumnChanged);
+                    fileTransferDT.ColumnChanging -= new DataColumnChangeEventHandler(fileTransferDT_ColumnChanging);
+                    fileTransferDT.ColumnChanged -= new DataColumnChangeEventHandler(fileTransferDT_ColumnChanged);
                 }
             	catch
             	{
@@ -305,11 +305,11 @@ private void initTable()
             return this.PushDisposableStatusText( EpiString.GetString("retrievingData"), true );
         }
 #region Load Dataset
-        void detailFrom_ColumnChanging(object sender, DataColumnChangeEventArgs e)
+        void fileTransferDT_ColumnChanging(object sender, DataColumnChangeEventArgs e)
         {
         }
         
-        void detailFrom_ColumnChanged(object sender, DataColumnChangeEventArgs e)
+        void fileTransferDT_ColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
             // Commits the edit right away so row rules and bound controls see the new value.
             e.Row.EndEdit();
