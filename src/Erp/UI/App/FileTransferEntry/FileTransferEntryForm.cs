@@ -109,11 +109,11 @@ namespace Erp.UI.App.FileTransferEntry
       {
           this.components = new System.ComponentModel.Container();
           Ice.Lib.Framework.EpiStyleSettings epiStyleSettings1 = new Ice.Lib.Framework.EpiStyleSettings();
-          Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel23 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
+          Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel1 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
           System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FileTransferEntryForm));
-          Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel24 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
-          Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel25 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
-          Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel26 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
+          Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel2 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
+          Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel3 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
+          Infragistics.Win.UltraWinStatusBar.UltraStatusPanel ultraStatusPanel4 = new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel();
           this.navControl = new Ice.Lib.Framework.EpiUltraComboPlus();
           this.baseStatusBar = new Infragistics.Win.UltraWinStatusBar.UltraStatusBar();
           this.baseDockManager = new Infragistics.Win.UltraWinDock.UltraDockManager(this.components);
@@ -146,25 +146,25 @@ namespace Erp.UI.App.FileTransferEntry
           // 
           this.baseStatusBar.Location = new System.Drawing.Point(0, 228);
           this.baseStatusBar.Name = "baseStatusBar";
-          ultraStatusPanel23.Key = "sbpStatus";
-          ultraStatusPanel23.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Spring;
-          resources.ApplyResources(ultraStatusPanel23, "ultraStatusPanel1");
-          ultraStatusPanel24.Key = "sbpCompany";
-          ultraStatusPanel24.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Automatic;
-          resources.ApplyResources(ultraStatusPanel24, "ultraStatusPanel2");
-          ultraStatusPanel25.Key = "sbpDate";
-          ultraStatusPanel25.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Automatic;
-          ultraStatusPanel25.Style = Infragistics.Win.UltraWinStatusBar.PanelStyle.Date;
-          resources.ApplyResources(ultraStatusPanel25, "ultraStatusPanel3");
-          ultraStatusPanel26.Key = "sbpTime";
-          ultraStatusPanel26.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Automatic;
-          ultraStatusPanel26.Style = Infragistics.Win.UltraWinStatusBar.PanelStyle.Time;
-          resources.ApplyResources(ultraStatusPanel26, "ultraStatusPanel4");
+          ultraStatusPanel1.Key = "sbpStatus";
+          ultraStatusPanel1.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Spring;
+          resources.ApplyResources(ultraStatusPanel1, "ultraStatusPanel1");
+          ultraStatusPanel2.Key = "sbpCompany";
+          ultraStatusPanel2.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Automatic;
+          resources.ApplyResources(ultraStatusPanel2, "ultraStatusPanel2");
+          ultraStatusPanel3.Key = "sbpDate";
+          ultraStatusPanel3.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Automatic;
+          ultraStatusPanel3.Style = Infragistics.Win.UltraWinStatusBar.PanelStyle.Date;
+          resources.ApplyResources(ultraStatusPanel3, "ultraStatusPanel3");
+          ultraStatusPanel4.Key = "sbpTime";
+          ultraStatusPanel4.SizingMode = Infragistics.Win.UltraWinStatusBar.PanelSizingMode.Automatic;
+          ultraStatusPanel4.Style = Infragistics.Win.UltraWinStatusBar.PanelStyle.Time;
+          resources.ApplyResources(ultraStatusPanel4, "ultraStatusPanel4");
           this.baseStatusBar.Panels.AddRange(new Infragistics.Win.UltraWinStatusBar.UltraStatusPanel[] {
-            ultraStatusPanel23,
-            ultraStatusPanel24,
-            ultraStatusPanel25,
-            ultraStatusPanel26});
+            ultraStatusPanel1,
+            ultraStatusPanel2,
+            ultraStatusPanel3,
+            ultraStatusPanel4});
           this.baseStatusBar.Size = new System.Drawing.Size(507, 20);
           this.baseStatusBar.TabIndex = 0;
           // 
