@@ -304,7 +304,7 @@ private void initTable()
         {
             return this.PushDisposableStatusText( EpiString.GetString("retrievingData"), true );
         }
-#region Load Dataset
+#region Column Events
         void fileTransferDT_ColumnChanging(object sender, DataColumnChangeEventArgs e)
         {
         }
